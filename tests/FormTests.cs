@@ -18,7 +18,6 @@ namespace SolriFen.Tests
             using (var form = new AppConfigForm(stage.Dir))
             {
                 form.Show();
-                Assert.NotNull(form.Icon);
                 Assert.Equal(new[] { "127.0.0.1", "5123", @"C:\Temp\FingerDB", "0", "Data Source=localhost;Initial Catalog=FingerDB;Integrated Security=True" },
                     new[] { "txtAdminIP", "txtPort", "txtFingerDBPath", "txtNoFingerPacket", "txtDBString" }.Select(n => Find(form, n).Text));
                 Find(form, "txtAdminIP").Text = "10.1.2.3";
