@@ -271,10 +271,11 @@ namespace SolriFen
             if (ServiceController.GetServices().FirstOrDefault(s => s.ServiceName == myServiceName) == null)
             {
                 // sc.exe needs the space after each "name=" token. The option sits inside the
-                // binpath quotes, so it becomes part of the service command line.
+                // binpath quotes, so it becomes part of the service command line; the executable's
+                // path is quoted within them, so a path with spaces cannot be read as a shorter one.
                 ProcessStartInfo startInfo = new
                 ProcessStartInfo("sc.exe",
-                    "create \"" + myServiceName + "\" displayname= \"" + displayname + "\" start= auto binpath= \"" + sPath + option + "\"");
+                    "create \"" + myServiceName + "\" displayname= \"" + displayname + "\" start= auto binpath= \"\\\"" + sPath + "\\\"" + option + "\"");
                 Trace.WriteLine("Install " + myServiceName + "!");
                 startInfo.WorkingDirectory = execDir;
                 Process.Start(startInfo).WaitForExit();

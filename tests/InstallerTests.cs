@@ -25,7 +25,7 @@ namespace SolriFen.Tests
             Assert.Equal("name=GalroLor SFTP ScanUtility\tdir=in\tprogram=" + exe + "\taction=allow\n", stage.Read("rules"));
             Assert.Equal("ScanServerManager.exe -i " + stage.Dir + "\n", stage.Read("manager"));
             string service = stage.Read("services/GalroLorSecureScanUtilSvc_SFTP");
-            Assert.Equal("status=Running\ndisplayname=GalroLorSecure SFTP 스캔 유틸리티 서비스\nstart=auto\nbinpath=" + exe + " M=SFTP\nactions=restart/60000\nreset=86400\n", service);
+            Assert.Equal("status=Running\ndisplayname=GalroLorSecure SFTP 스캔 유틸리티 서비스\nstart=auto\nbinpath=\"" + exe + "\" M=SFTP\nactions=restart/60000\nreset=86400\n", service);
 
             stage.Installer("mode1=SFTP", "uilevel=5").Install(new Hashtable());
             Assert.Single(Directory.GetFiles(Path.Combine(stage.State, "services")));
@@ -39,7 +39,7 @@ namespace SolriFen.Tests
             stage.Installer("uilevel=2").Install(new Hashtable());
 
             Assert.StartsWith("name=GalroLor unknown mode ScanUtility\t", stage.Read("rules"));
-            Assert.Contains("binpath=" + Path.Combine(stage.Dir, "GalroLorSecureScanUtilSvc.exe") + " M=FTP\n", stage.Read("services/GalroLorSecureScanUtilSvc_FTP"));
+            Assert.Contains("binpath=\"" + Path.Combine(stage.Dir, "GalroLorSecureScanUtilSvc.exe") + "\" M=FTP\n", stage.Read("services/GalroLorSecureScanUtilSvc_FTP"));
             Assert.Equal("", stage.Read("manager"));
         }
 
@@ -55,7 +55,7 @@ namespace SolriFen.Tests
             Assert.False(File.Exists(Path.Combine(stage.Dir, "GalroLorSecureScanUtilSvc.exe")));
             Assert.Equal("name=Mivolix Scan Utility\tdir=in\tprogram=" + exe + "\taction=allow\n", stage.Read("rules"));
             Assert.Equal("MivolixScanUtilityMgr.exe -i " + stage.Dir + "\n", stage.Read("manager"));
-            Assert.Contains("binpath=" + exe + " M=FTP\n", stage.Read("services/Mivolix Scan Utility"));
+            Assert.Contains("binpath=\"" + exe + "\" M=FTP\n", stage.Read("services/Mivolix Scan Utility"));
         }
 
         [Fact]
