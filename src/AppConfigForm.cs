@@ -34,13 +34,17 @@ namespace SolriFen
             // OpenExeConfiguration opens the file named by the exe path plus ".config", which sits
             // beside the service executable.
             Configuration configuration = ConfigurationManager.OpenExeConfiguration(m_Path+ m_Exe);
-            txtAdminIP.Text = configuration.AppSettings.Settings["AdminIP"].Value;
+            // A missing key or connection name leaves its box empty; Save adds it.
+            txtAdminIP.Text = configuration.AppSettings.Settings["AdminIP"]?.Value;
             int n = 5123;
-            int.TryParse(configuration.AppSettings.Settings["FingerPort"].Value, out n);
+            if (int.TryParse(configuration.AppSettings.Settings["FingerPort"]?.Value, out int port))
+            {
+                n = port;
+            }
             txtPort.Text = n.ToString();
-            txtFingerDBPath.Text = configuration.AppSettings.Settings["FingerDBPath"].Value;
-            txtNoFingerPacket.Text = configuration.AppSettings.Settings["NOFINGERPACKET"].Value;
-            txtDBString.Text = configuration.ConnectionStrings.ConnectionStrings["MSConnectionString"].ConnectionString;
+            txtFingerDBPath.Text = configuration.AppSettings.Settings["FingerDBPath"]?.Value;
+            txtNoFingerPacket.Text = configuration.AppSettings.Settings["NOFINGERPACKET"]?.Value;
+            txtDBString.Text = configuration.ConnectionStrings.ConnectionStrings["MSConnectionString"]?.ConnectionString;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -41,6 +41,22 @@ namespace SolriFen.Tests
             Assert.Equal(saved, File.ReadAllText(config));
         }
 
+        [Fact]
+        public void AppConfigFormOpensAConfigThatLacksSettingsAndSavesThem()
+        {
+            var stage = new Stage();
+            string config = Path.Combine(stage.Dir, "GalroLorSecureScanUtilSvc.exe.config");
+            File.WriteAllText(config, "<configuration><appSettings><add key=\"AdminIP\" value=\"10.0.0.1\" /></appSettings></configuration>");
+            using (var form = new AppConfigForm(stage.Dir))
+            {
+                form.Show();
+                Assert.Equal(new[] { "10.0.0.1", "", "" }, new[] { "txtAdminIP", "txtFingerDBPath", "txtDBString" }.Select(n => Find(form, n).Text));
+                Find(form, "txtDBString").Text = "Data Source=db3";
+                ((Button)Find(form, "btnSave")).PerformClick();
+            }
+            Assert.Contains("connectionString=\"Data Source=db3\"", File.ReadAllText(config));
+        }
+
         [Theory]
         [InlineData("동의", DialogResult.OK)]
         [InlineData("비동의", DialogResult.Cancel)]
