@@ -36,7 +36,7 @@ namespace SolriFen
                 Trace.WriteLine("ContextKey[" + key + "]=" + Context.Parameters[key].ToString());
             }
         }
-        #region GhostScript
+        #region Installer events
         public override void Commit(IDictionary savedState)
         {
             base.Commit(savedState);
@@ -94,7 +94,7 @@ namespace SolriFen
                 // made.
                 if (dialog.ShowDialog(new WindowWrapper()) != DialogResult.OK)
                 {
-                    throw new System.Configuration.Install.InstallException("라이선스 비동의!!");
+                    throw new InstallException("라이선스 비동의!!");
                 }
             }
 
@@ -117,7 +117,7 @@ namespace SolriFen
             {
                 WshShell shell = new WshShell();
 
-                IWshRuntimeLibrary.IWshShortcut shortcut = (IWshShortcut)shell.CreateShortcut(shortcutFileInfo.FullName);
+                IWshShortcut shortcut = (IWshShortcut)shell.CreateShortcut(shortcutFileInfo.FullName);
 
                 var sb = new StringBuilder();
                 sb.Append(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86));
@@ -174,7 +174,7 @@ namespace SolriFen
             }
             string sPath = Path.Combine(execDir, "GalroLorSecureScanUtilSvc.exe");
             string scanUtilPath = "ScanServerManager.exe";
-            string p = "";
+            string ruleArgs = "";
             if (mivolix_mode)
             {
                 String svcpath = Path.Combine(execDir, "MivolixScanUtilityService.exe");
@@ -225,18 +225,18 @@ namespace SolriFen
                 }
 
                 sPath = svcpath;
-                p = "advfirewall firewall add rule name=\"Mivolix Scan Utility\" dir=in program=\"" + sPath + "\" action=allow";
+                ruleArgs = "advfirewall firewall add rule name=\"Mivolix Scan Utility\" dir=in program=\"" + sPath + "\" action=allow";
             }
             else
             {
                 // Quotes are stripped from mode so it cannot break the quoted rule name. Uninstall
                 // builds the same name to delete the rule.
-                p = "advfirewall firewall add rule name=\"GalroLor " + mode.Replace("\"", "") + " ScanUtility\" dir=in program=\"" + sPath + "\" action=allow";
+                ruleArgs = "advfirewall firewall add rule name=\"GalroLor " + mode.Replace("\"", "") + " ScanUtility\" dir=in program=\"" + sPath + "\" action=allow";
             }
 
             // Only completion is awaited; a failing rule add does not stop the install.
             Process process = new Process();
-            process.StartInfo.Arguments = p;
+            process.StartInfo.Arguments = ruleArgs;
             process.StartInfo.FileName = "netsh.exe";
             process.Start();
             process.WaitForExit();
@@ -315,10 +315,10 @@ namespace SolriFen
             bool isExited = false;
             try
             {
-                Process[] process = Process.GetProcesses();
-                if (process != null)
+                Process[] processes = Process.GetProcesses();
+                if (processes != null)
                 {
-                    foreach (Process p in process)
+                    foreach (Process p in processes)
                     {
                         string pname = p.ProcessName.ToLower();
                         try
@@ -375,9 +375,9 @@ namespace SolriFen
                 _hwnd = InstallerWindow();
             }
 
-            public WindowWrapper(IntPtr ptr1)
+            public WindowWrapper(IntPtr handle)
             {
-                _hwnd = ptr1;
+                _hwnd = handle;
             }
 
             public IntPtr Handle
