@@ -24,7 +24,6 @@ namespace SolriFen
             {
                 m_Path = TargetPath + "\\";
             }
-            ;
 
         }
 
@@ -36,12 +35,12 @@ namespace SolriFen
             Configuration configuration = ConfigurationManager.OpenExeConfiguration(m_Path+ m_Exe);
             // A missing key or connection name leaves its box empty; Save adds it.
             txtAdminIP.Text = configuration.AppSettings.Settings["AdminIP"]?.Value;
-            int n = 5123;
+            int fingerPort = 5123;
             if (int.TryParse(configuration.AppSettings.Settings["FingerPort"]?.Value, out int port))
             {
-                n = port;
+                fingerPort = port;
             }
-            txtPort.Text = n.ToString();
+            txtPort.Text = fingerPort.ToString();
             txtFingerDBPath.Text = configuration.AppSettings.Settings["FingerDBPath"]?.Value;
             txtNoFingerPacket.Text = configuration.AppSettings.Settings["NOFINGERPACKET"]?.Value;
             txtDBString.Text = configuration.ConnectionStrings.ConnectionStrings["MSConnectionString"]?.ConnectionString;
