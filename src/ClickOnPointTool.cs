@@ -50,10 +50,10 @@ namespace SolriFen
 
             var oldPos = Cursor.Position;
 
-            /// get screen coordinates
+            // get screen coordinates
             ClientToScreen(wndHandle, ref clientPoint);
-            /// set cursor on coords, and press mouse
-            Cursor.Position = new Point(clientPoint.X, clientPoint.Y);
+            // set cursor on coords, and press mouse
+            Cursor.Position = clientPoint;
 
 
             var inputMouseDown = new INPUT();
